@@ -107,7 +107,7 @@ namespace Map
                 }
                 else
                 {
-                    if (Player.Instance.GetInfo().sex == Sex.Unknown || Player.Instance.GetInfo().name.Equals(string.Empty) ||
+                    if (Player.Instance.GetInfo().sex == PlayerSex.NONE || Player.Instance.GetInfo().name.Equals(string.Empty) ||
                         Player.Instance.GetInfo().name.Equals("Player"))
                         GeneralUIController.GetInstance().ShowChoosePlayerSexWindow(true, false);
                     MapViewController.GetInstance().UpdatePlayerInfo();
@@ -149,7 +149,7 @@ namespace Map
             }
             else
             {
-                if (Player.Instance.GetInfo().sex == Sex.Unknown || Player.Instance.GetInfo().name.Equals(string.Empty) ||
+                if (Player.Instance.GetInfo().sex == PlayerSex.NONE || Player.Instance.GetInfo().name.Equals(string.Empty) ||
                     Player.Instance.GetInfo().name.Equals("Player"))
                     GeneralUIController.GetInstance().ShowChoosePlayerSexWindow(true, false);
                 MapViewController.GetInstance().UpdatePlayerInfo();

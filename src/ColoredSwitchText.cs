@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ColoredSwitchText : MonoBehaviour
+{
+    public void SetActive(bool active) { throw new System.NotImplementedException(); }
+}

@@ -1,0 +1,7 @@
+namespace Map
+{
+    public class PvPTimer : BaseTimer
+    {
+
+    }
+}
