@@ -2,7 +2,15 @@ using System.Collections.Generic;
 
 public class AchievmentManager
 {
-    public static AchievmentManager GetInstance() { throw new System.NotImplementedException(); }
+    private static AchievmentManager _instance;
+
+    public static AchievmentManager GetInstance()
+    {
+        if (_instance == null)
+            _instance = new AchievmentManager();
+        return _instance;
+    }
+
     public void Init() { }
     public IEnumerable<Achieve> GetIncompletedAchievs() { throw new System.NotImplementedException(); }
     public void ReceiveMsg(PlayerAction action) { throw new System.NotImplementedException(); }

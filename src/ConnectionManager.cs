@@ -5,6 +5,7 @@ using UnityEngine;
 
 public class ConnectionManager{
     private static ConnectionManager _instance;
+    public static string timeServerUrl = Environment.GetEnvironmentVariable("TIME_SERVER_URL") ?? "http://api.timeserver.example/timestamp.php";
     public ConnectionManager()
     {
 
@@ -20,7 +21,7 @@ public class ConnectionManager{
         try
         {
             client = new WebClient();
-            byte[] data = client.DownloadData("http://api.timeserver.example/timestamp.php");
+            byte[] data = client.DownloadData(timeServerUrl);
             return true;
         }
         catch (Exception e)
@@ -40,7 +41,7 @@ public class ConnectionManager{
         try
         {
             client = new WebClient();
-            byte[] data = client.DownloadData("http://api.timeserver.example/timestamp.php");
+            byte[] data = client.DownloadData(timeServerUrl);
             string timestamp = Encoding.UTF8.GetString(data);
             long items = Convert.ToInt64(timestamp);
             return items;

@@ -1,6 +1,14 @@
 public class DailyQuestManager
 {
-    public static DailyQuestManager GetInstance() { throw new System.NotImplementedException(); }
+    private static DailyQuestManager _instance;
+
+    public static DailyQuestManager GetInstance()
+    {
+        if (_instance == null)
+            _instance = new DailyQuestManager();
+        return _instance;
+    }
+
     public bool isOpened;
     public void LoadQuests() { }
     public void ReceiveMsg(PlayerAction action) { throw new System.NotImplementedException(); }

@@ -2,7 +2,15 @@ using System;
 
 public class TutorialManager
 {
-    public static TutorialManager GetInstance() { throw new System.NotImplementedException(); }
+    private static TutorialManager _instance;
+
+    public static TutorialManager GetInstance()
+    {
+        if (_instance == null)
+            _instance = new TutorialManager();
+        return _instance;
+    }
+
     public Action OnEnded;
     public void CheckState() { throw new System.NotImplementedException(); }
     public void ShowMapPart() { throw new System.NotImplementedException(); }

@@ -1,0 +1,6 @@
+public static partial class Scenes
+{
+    private static void PlayerMenu()
+    {
+    }
+}
