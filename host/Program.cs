@@ -128,7 +128,7 @@ public static class Host
         return Engine.Objects.Where(o => o.name == name && o.activeInHierarchy).Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
     }
 
-    /// <summary>How an object looks: its text, whether it is a button, where a tap hits it.</summary>
+    /// <summary>How an object looks: its text, whether it is a button, how full a bar is, where a tap hits it.</summary>
     private static string Describe(GameObject go)
     {
         string line = go.name;
@@ -138,6 +138,9 @@ public static class Host
         var text = go.GetComponent<Text>();
         if (text != null && !string.IsNullOrEmpty(text.text))
             line += ": \"" + text.text.Replace("\n", "\\n") + "\"";
+        var image = go.GetComponent<Image>();
+        if (image != null && image.type == Image.Type.Filled)
+            line += " [fill " + Math.Round(image.fillAmount * 100) + "%]";
         var camera = Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
         if (go.GetComponent<Collider>() != null && camera != null)
         {
@@ -149,7 +152,8 @@ public static class Host
 
     private static bool Visible(GameObject go)
     {
-        return go.GetComponent<Text>() != null || go.GetComponent<Button>() != null || go.GetComponent<Collider>() != null;
+        return go.GetComponent<Text>() != null || go.GetComponent<Button>() != null || go.GetComponent<Collider>() != null
+               || go.GetComponent<Image>()?.type == Image.Type.Filled;
     }
 
     private static void PrintScreen()

@@ -1,9 +1,35 @@
 using UnityEngine;
+using UnityEngine.UI;
 
+/// <summary>
+/// Полоса прогресса: заполнение картинки от 0 до 1
+/// </summary>
 public class ImageSlider : MonoBehaviour
 {
-    public void SetFillColor(string color) { throw new System.NotImplementedException(); }
-    public void SetValue(float value) { throw new System.NotImplementedException(); }
-    public void SetDefaultValue(int value) { throw new System.NotImplementedException(); }
-    public void RecalculateValue(int value) { throw new System.NotImplementedException(); }
+    [SerializeField]
+    private Image fillImage;
+
+    private int mDefaultValue = 1;
+
+    public void SetFillColor(string color)
+    {
+        Color fill;
+        if (ColorUtility.TryParseHtmlString(color, out fill))
+            fillImage.color = fill;
+    }
+
+    public void SetValue(float value)
+    {
+        fillImage.fillAmount = Mathf.Clamp01(value);
+    }
+
+    public void SetDefaultValue(int value)
+    {
+        mDefaultValue = value;
+    }
+
+    public void RecalculateValue(int value)
+    {
+        SetValue(mDefaultValue > 0 ? (float)value / mDefaultValue : 0f);
+    }
 }

@@ -43,6 +43,13 @@ namespace UnityEngine.UI
 
     public class Image : MonoBehaviour
     {
+        public enum Type
+        {
+            Simple,
+            Filled
+        }
+
+        public Type type;
         public Sprite sprite;
         public Color color = Color.white;
         public float fillAmount = 1f;
