@@ -45,3 +45,38 @@ public class StartTests
         }
     }
 }
+
+public class SaveTests
+{
+    private static System.Collections.Generic.Dictionary<string, string> Prefs(string dataPath)
+    {
+        var json = System.Text.Json.JsonDocument.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(dataPath, "PlayerPrefs.json")));
+        var prefs = new System.Collections.Generic.Dictionary<string, string>();
+        foreach (var kind in json.RootElement.EnumerateObject())
+            foreach (var pref in kind.Value.EnumerateObject())
+                prefs[pref.Name] = pref.Value.ToString();
+        return prefs;
+    }
+
+    [Fact]
+    public void WhatIsSavedReadsBackEqual()
+    {
+        using (var game = new GameProcess())
+        {
+            game.Run("wait 10", "quit");
+            var first = Prefs(game.DataPath);
+            Assert.Equal("30", first["wool_balls"]);
+            Assert.Equal("10", first["energy_potion_count"]);
+            Assert.Equal("10", first["pvp_count"]);
+            using (var second = new GameProcess(game.DataPath))
+                second.Run("wait 10", "quit");
+            var again = Prefs(game.DataPath);
+            foreach (var key in new[] { "total_session_count", "last_time_played", "stock_dialog_counter" })
+            {
+                first.Remove(key);
+                again.Remove(key);
+            }
+            Assert.Equal(first, again);
+        }
+    }
+}
