@@ -1,7 +1,16 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 
+/// <summary>
+/// Достижения (StaticData.AchieveStore): счет действий, награда клубками и окно о выполнении.
+/// Прогресс каждого хранится в PlayerPrefs под своим ключом
+/// </summary>
 public class AchievmentManager
 {
+    private const string achieveKey = "achieve_";
+
     private static AchievmentManager _instance;
 
     public static AchievmentManager GetInstance()
@@ -11,8 +20,65 @@ public class AchievmentManager
         return _instance;
     }
 
-    public void Init() { }
-    public IEnumerable<Achieve> GetIncompletedAchievs() { throw new System.NotImplementedException(); }
-    public void ReceiveMsg(PlayerAction action) { throw new System.NotImplementedException(); }
-    public void CheckAchievmentsDelay(AchieveTimeDelay delay) { throw new System.NotImplementedException(); }
+    public void Init()
+    {
+        foreach (var achieve in StaticData.AchieveStore)
+        {
+            if (PlayerPrefs.HasKey(achieveKey + achieve.id))
+                achieve.Read(PlayerPrefs.GetString(achieveKey + achieve.id));
+        }
+    }
+
+    public IEnumerable<Achieve> GetIncompletedAchievs()
+    {
+        return StaticData.AchieveStore.Where(x => !x.isCompleted);
+    }
+
+    public void ReceiveMsg(PlayerAction action)
+    {
+        long now = ConnectionManager.GetTime();
+        foreach (var achieve in GetIncompletedAchievs())
+        {
+            // a timed one whose time is out counts this action anew (time 0 starts over at the check)
+            if (achieve.time > 0 && achieve.IsTimeOut(now))
+                achieve.StartOver();
+            if (achieve.Count(action))
+            {
+                if (achieve.startTime == 0)
+                    achieve.startTime = now;
+                Save(achieve);
+            }
+        }
+    }
+
+    /// <summary>
+    /// At the end of a game (delay): completes and rewards the achievements that reached their target,
+    /// timed ones whose time is out start over
+    /// </summary>
+    public void CheckAchievmentsDelay(AchieveTimeDelay delay)
+    {
+        long now = ConnectionManager.GetTime();
+        foreach (var achieve in GetIncompletedAchievs().ToList())
+        {
+            if (achieve.IsReached())
+            {
+                achieve.isCompleted = true;
+                var balls = Player.Instance.GetInfo().playerBalls;
+                balls[achieve.reward.typeOfBall] = Base64Xor.Encode((Convert.ToInt32(Base64Xor.Decode(balls[achieve.reward.typeOfBall])) + achieve.reward.ballsCount).ToString());
+                Save(achieve);
+                StaticData.SaveData();
+                GeneralUIController.GetInstance().ShowAchieveCompleteWindow(achieve);
+            }
+            else if (achieve.IsTimeOut(now))
+            {
+                achieve.StartOver();
+                Save(achieve);
+            }
+        }
+    }
+
+    private void Save(Achieve achieve)
+    {
+        PlayerPrefs.SetString(achieveKey + achieve.id, achieve.Write());
+    }
 }

@@ -1,6 +1,6 @@
-using UnityEngine;
-
-public class CompleteDailyQuestWindow : MonoBehaviour
+/// <summary>
+/// Окно выполненного задания дня: те же части, что у нового, с наградой к получению
+/// </summary>
+public class CompleteDailyQuestWindow : TakeDailyQuestWindow
 {
-    public void Show(DailyQuest quest) { throw new System.NotImplementedException(); }
 }

@@ -1,6 +1,14 @@
-using UnityEngine;
+using System.Linq;
 
-public class TakeAchieveWindow : MonoBehaviour
+/// <summary>
+/// Окно достижения: его картинка, название, описание и награда
+/// </summary>
+public class TakeAchieveWindow : RewardWindow
 {
-    public void Show(int achieveId) { throw new System.NotImplementedException(); }
+    public void Show(int achieveId)
+    {
+        AchieveReward reward = StaticData.AchieveStore.First(x => x.id == achieveId).reward;
+        Show(StaticData.AchievementImages[achieveId], Localizator.GetAchiveName(achieveId), Localizator.GetAchiveText(achieveId),
+            reward.typeOfBall, reward.ballsCount);
+    }
 }

@@ -146,6 +146,8 @@ namespace Game
             {
                 StaticData.gameInfo.currentXp += StaticData.CatParams.Where(x => x.id == _objectId).First().xp;
                 UpdatePlayerInfo();
+                DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_CAT);
+                if (!StaticData.tutorial && Player.Instance.GetInfo().level >= 5) AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_CAT);
                 DailyQuestManager.GetInstance().TryOpenDailyQuests();
                 Player.Instance.GetInfo().totalCatsCount++;
                 if (!Player.Instance.GetInfo().playerCatsList.ContainsKey(_objectId))

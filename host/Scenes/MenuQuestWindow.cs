@@ -1,0 +1,7 @@
+public static partial class Scenes
+{
+    static partial void NewQuestWindow(AlertDialog window)
+    {
+        RewardWindow<TakeDailyQuestWindow>(window);
+    }
+}
