@@ -7,7 +7,7 @@ public static partial class Scenes
 {
     private static void Menu()
     {
-        Build.Add<MenuController>(Build.Obj("MenuController"));
+        var menu = Build.Add<MenuController>(Build.Obj("MenuController"));
         Build.Add<GameAnalyticsManager>(Build.Obj("GameAnalyticsManager"));
         Build.Add<FreeCoinsController>(Build.Obj("FreeCoinsController"));
 
@@ -42,7 +42,10 @@ public static partial class Scenes
         Build.Set(view, "menuPanel", menuPanel);
         Build.Set(view, "tint", tint);
         Build.Set(view, "newDailyQuestWindow", newDailyQuestWindow);
-        Build.Set(view, "notConnectionWindow", Build.Dialog<AlertDialog>("notConnectionWindow", ui));
+        var notConnectionWindow = Build.Dialog<AlertDialog>("notConnectionWindow", ui);
+        // its Ok button (the first button in it) also asks the device for the Wi-Fi settings
+        notConnectionWindow.gameObject.GetComponentInChildren<Button>().onClick.AddListener(menu.OpenConnectionSettings);
+        Build.Set(view, "notConnectionWindow", notConnectionWindow);
         Build.Set(view, "notAdWindow", Build.Dialog<AlertDialog>("notAdWindow", ui, "watch_ad_fail"));
         Build.Set(view, "turnOffAdButton", turnOffAdButton.gameObject);
         Build.Set(view, "soundButton", soundButton);
