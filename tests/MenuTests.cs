@@ -10,12 +10,19 @@ public class MenuTests
         return Regex.Matches(text, Regex.Escape(part)).Count;
     }
 
+    /// <summary>The game started and run up to the Menu.</summary>
+    private static GameProcess InMenu(string data = null, string timeServerUrl = null)
+    {
+        var game = new GameProcess(data, timeServerUrl);
+        game.Send("wait 10");
+        return game;
+    }
+
     [Fact]
     public void PlayOpensTheMapWithAConnectionElseTheNoConnectionDialogLeadsToTheWiFiSettings()
     {
-        using (var game = new GameProcess(null, GameProcess.NoServerUrl))
+        using (var game = InMenu(null, GameProcess.NoServerUrl))
         {
-            game.Send("wait 10");
             string shown = game.Send("click OnPlayButttonClick");
             Assert.Contains("[analytics] no_internet_window_showed", shown);
             Assert.Contains("notConnectionWindowText: \"TURN ON INTERNET TO PLAY THE GAME\"", shown);
@@ -29,9 +36,8 @@ public class MenuTests
             Assert.Contains("- notConnectionWindowText", shown);
             Assert.DoesNotContain("\n  tint", game.Send("screen"));
         }
-        using (var game = new GameProcess())
+        using (var game = InMenu())
         {
-            game.Send("wait 10");
             string shown = game.Send("click OnPlayButttonClick");
             Assert.Contains("[scene Map]", shown);
             Assert.DoesNotContain("notConnectionWindow", shown);
@@ -43,11 +49,9 @@ public class MenuTests
     [Fact]
     public void SettingsPanelSwitchesTheSoundSavedWithTheProgressAndSendsPurchasesToTheStoreUnpaid()
     {
-        string data;
-        using (var game = new GameProcess())
+        string data = GameProcess.NewFolder();
+        using (var game = InMenu(data))
         {
-            data = game.DataPath;
-            game.Send("wait 10");
             string shown = game.Send("click ShowPanel");
             Assert.Contains("+ TurnOffAdButtonClick [button]: \"TURN OFF AD\"", shown);
             Assert.Contains("\n      soundOn", game.Send("screen"));
@@ -99,11 +103,9 @@ public class MenuTests
     [Fact]
     public void FreeCoinsAskOnceThenPayForAVideoAndWaitCountingDownAcrossARestart()
     {
-        string data;
-        using (var game = new GameProcess())
+        string data = GameProcess.NewFolder();
+        using (var game = InMenu(data))
         {
-            data = game.DataPath;
-            game.Send("wait 10");
             // the first time the dialog asks; closing it shows no video and forgets its action
             string shown = game.Send("click OnWatchVideoButtonClick");
             Assert.Contains("freeCoinsWindowText: \"DO YOU WANNA SHOW VIDEO AD AND TAKE 50 COINS?\"", shown);
@@ -122,9 +124,8 @@ public class MenuTests
             game.Send("quit");
             Assert.Contains("\"money\":50,", File.ReadAllText(Path.Combine(data, "PlayerPrefs.json")));
         }
-        using (var game = new GameProcess(data))
+        using (var game = InMenu(data))
         {
-            game.Send("wait 10");
             Assert.Matches("menuFreeCoinsText: \"AVAILABLE THROUGH  4:[45]\\d\"", game.Send("screen"));
             Assert.Contains("OnWatchVideoButtonClick is off", game.Send("click OnWatchVideoButtonClick"));
 

@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// The Menu run inside the test, for what only a test's own call opens: the store answering paid, the ad
+/// network without videos, and the map-banner counter, which lives only as long as the app.
+/// </summary>
+[Collection("in-process game")]
+public class MenuInProcessTests
+{
+    [Fact]
+    public void EveryThirdPlayShowsAnInterstitialPaidNoAdsStopsTheBannersAndAFailedVideoShowsTheNoAdWindow()
+    {
+        var console = Console.Out;
+        var output = new StringWriter();
+        Func<string, string> run = command =>
+        {
+            int from = output.GetStringBuilder().Length;
+            // back from the map, as its menu button does
+            if (command == "menu")
+            {
+                SceneManager.LoadScene("Menu");
+                command = "wait 1";
+            }
+            Host.Execute(command);
+            return output.ToString().Substring(from);
+        };
+        string data = GameProcess.NewFolder();
+        Console.SetOut(output);
+        try
+        {
+            Environment.SetEnvironmentVariable("CATSGO_DATA", data);
+            Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
+            ConnectionManager.timeServerUrl = GameProcess.TimeServerUrl;
+            Parse.ParseClient.storePath = data + "-cloud.json";
+            Host.Boot(new string[0]);
+            run("wait 10");
+            for (int play = 1; play <= 3; play++)
+            {
+                string shown = run("click OnPlayButttonClick");
+                Assert.Contains("[scene Map]", shown);
+                Assert.Equal(play == 3, shown.Contains("[ads] video shown"));
+                run("menu");
+            }
+
+            Billing.Store.answerPaid = true;
+            run("click ShowPanel");
+            string bought = run("click TurnOffAdButtonClick");
+            Assert.Contains("[store] purchase no_ads: paid", bought);
+            Assert.Contains("[ads] banner hidden", bought);
+            Assert.False(StaticData.availableAd);
+            Assert.Contains("\"adv_init\":0", File.ReadAllText(Path.Combine(data, "PlayerPrefs.json")));
+            Assert.Contains("[store] restore purchases: 1", run("click RestorePurchasesButtonClick"));
+            string menu = run("menu") + run("click OnPlayButttonClick");
+            Assert.Contains("[scene Menu]", menu);
+            Assert.DoesNotContain("[ads] banner shown", menu);
+            run("menu");
+
+            Advertisement.videosAvailable = false;
+            run("click OnWatchVideoButtonClick");
+            string failed = run("click freeCoinsWindowOk");
+            Assert.Contains("[analytics] show_no_ad_window", failed);
+            Assert.Contains("+ notAdWindowText: \"SORRY, VIDEO DOESN'T LOADED, PLEASE CHECK YOUR INTERNET CONNECTION AND TRY AGAIN\"", failed);
+            Assert.Equal("0", Base64Xor.Decode(Player.Instance.GetInfo().money));
+            Assert.True(Menu.FreeCoinsController.GetInstance().IsAvailable());
+        }
+        finally
+        {
+            Billing.Store.answerPaid = false;
+            Advertisement.videosAvailable = true;
+            Console.SetOut(console);
+        }
+    }
+}
