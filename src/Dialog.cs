@@ -20,9 +20,9 @@ public class Dialog : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    public void SetTitle(string title)
+    public void SetTitle(string key)
     {
-        titleText.text = title;
+        titleText.text = Localizator.GetTextValue(key);
     }
 }
 
