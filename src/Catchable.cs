@@ -1,9 +1,32 @@
 using UnityEngine;
 
+/// <summary>
+/// Предмет на карте, по которому можно тапнуть: котик, клубок, монеты; приманку не подобрать
+/// </summary>
 public class Catchable : MonoBehaviour
 {
     public SpawnItemType itemType;
-    public bool IsAvailable() { throw new System.NotImplementedException(); }
-    public SpawnItemInfo GetItemInfo() { throw new System.NotImplementedException(); }
-    public void Catch() { throw new System.NotImplementedException(); }
+
+    private SpawnItemInfo mInfo;
+
+    public void Init(SpawnItemInfo info)
+    {
+        mInfo = info;
+        itemType = info.itemType;
+    }
+
+    public bool IsAvailable()
+    {
+        return itemType != SpawnItemType.LURE;
+    }
+
+    public SpawnItemInfo GetItemInfo()
+    {
+        return mInfo;
+    }
+
+    public void Catch()
+    {
+        Destroy(gameObject);
+    }
 }

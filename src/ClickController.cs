@@ -105,6 +105,7 @@ public class ClickController : MonoBehaviour, IPointerClickHandler, IPointerDown
 
     public void OnPointerDown(PointerEventData eventData)
     {
+        mClickPos = Input.mousePosition;
         Ray ray = mapCamera.ScreenPointToRay(Input.mousePosition);
         mInfo = Physics.RaycastAll(ray, 500);
         bool res = mInfo.Where(x => x.collider.GetComponent<Catchable>() != null).Count() != 0;

@@ -30,6 +30,7 @@ public static class _define
     public const string lureCountKey = "lure_count";
     public const string ticketCountKey = "ticket_count";
     public const string tutorialKey = "tutorial";
+    public const string tutorialStepKey = "tutorial_step";
     public const string freeCoinsWindowShowedKey = "free_coins_window_showed";
     public const string totalCatsKey = "total_cats";
     public const string totalSessionCount = "total_session_count";

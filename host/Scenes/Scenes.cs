@@ -17,6 +17,7 @@ public static partial class Scenes
 
     private static void Loading()
     {
+        Build.Add<BaseTimerManager>(Build.Obj("BaseTimerManager"));
         var loading = Build.Obj("LoadingController");
         var splash1 = Build.Obj("splash1", null, false);
         Build.Text("splash1Text1", splash1.transform, "splash_1");

@@ -3,13 +3,44 @@ using UnityEngine;
 
 namespace Map
 {
+    /// <summary>
+    /// Игрок на карте: появляется при первой активации и сообщает о переходе в другой тайл
+    /// </summary>
     public class AnimatedPlayer : MonoBehaviour
     {
         public Action OnTileChanged;
         public Action OnSetActive;
-        public Transform GetTransform() { throw new System.NotImplementedException(); }
-        public void SetActive() { throw new System.NotImplementedException(); }
-        public void Activate() { throw new System.NotImplementedException(); }
-        public void CheckPosition() { throw new System.NotImplementedException(); }
+
+        private bool isActive;
+        private Vector2 mTile;
+
+        public Transform GetTransform()
+        {
+            return transform;
+        }
+
+        public void SetActive()
+        {
+            isActive = true;
+            gameObject.SetActive(true);
+            if (OnSetActive != null)
+                OnSetActive();
+        }
+
+        public void Activate()
+        {
+            if (!isActive)
+                SetActive();
+        }
+
+        public void CheckPosition()
+        {
+            var tile = World.TileOf(transform.position);
+            if (tile == mTile)
+                return;
+            mTile = tile;
+            if (OnTileChanged != null)
+                OnTileChanged();
+        }
     }
 }

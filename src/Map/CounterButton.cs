@@ -1,9 +1,19 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Map
 {
+    /// <summary>
+    /// Кнопка со счетчиком (приманки, попытки PvP)
+    /// </summary>
     public class CounterButton : MonoBehaviour
     {
-        public void UpdateCounter(string count) { throw new System.NotImplementedException(); }
+        [SerializeField]
+        private Text counterText;
+
+        public void UpdateCounter(string count)
+        {
+            counterText.text = count;
+        }
     }
 }

@@ -135,6 +135,7 @@ namespace Map
             var exists = result.Result != 0;
             if (!exists)
             {
+                Player.Instance.GetInfo().sex = (PlayerSex)(sexChooseButtonGroup.GetSelected() + 1);
                 UpdatePlayerInfo();
                 GeneralUIController.GetInstance().ShowChoosePlayerSexWindow(false, false);
             }
