@@ -52,28 +52,27 @@ public class AchievmentManager
     }
 
     /// <summary>
-    /// At the end of a game (delay): completes and rewards the achievements that reached their target,
-    /// timed ones whose time is out start over
+    /// At the end of a game (delay): completes and rewards one achievement that reached its target (its window
+    /// shows one at a time; another one reached is completed at the next check), timed ones whose time is out start over
     /// </summary>
     public void CheckAchievmentsDelay(AchieveTimeDelay delay)
     {
-        long now = ConnectionManager.GetTime();
-        foreach (var achieve in GetIncompletedAchievs().ToList())
+        Achieve completed = GetIncompletedAchievs().FirstOrDefault(x => x.IsReached());
+        if (completed != null)
         {
-            if (achieve.IsReached())
-            {
-                achieve.isCompleted = true;
-                var balls = Player.Instance.GetInfo().playerBalls;
-                balls[achieve.reward.typeOfBall] = Base64Xor.Encode((Convert.ToInt32(Base64Xor.Decode(balls[achieve.reward.typeOfBall])) + achieve.reward.ballsCount).ToString());
-                Save(achieve);
-                StaticData.SaveData();
-                GeneralUIController.GetInstance().ShowAchieveCompleteWindow(achieve);
-            }
-            else if (achieve.IsTimeOut(now))
-            {
-                achieve.StartOver();
-                Save(achieve);
-            }
+            completed.isCompleted = true;
+            var balls = Player.Instance.GetInfo().playerBalls;
+            balls[completed.reward.typeOfBall] = Base64Xor.Encode((Convert.ToInt32(Base64Xor.Decode(balls[completed.reward.typeOfBall])) + completed.reward.ballsCount).ToString());
+            Save(completed);
+            StaticData.SaveData();
+            GeneralUIController.GetInstance().ShowAchieveCompleteWindow(completed);
+        }
+
+        long now = ConnectionManager.GetTime();
+        foreach (var achieve in GetIncompletedAchievs().Where(x => !x.IsReached() && x.IsTimeOut(now)).ToList())
+        {
+            achieve.StartOver();
+            Save(achieve);
         }
     }
 
