@@ -33,8 +33,10 @@ public abstract class Achieve
         return isCompleted ? 1f : Mathf.Clamp01((float)currCount / necessCount);
     }
 
-    /// <summary>Counts the action if this achievement is made of it; true if counted</summary>
-    public abstract bool Count(PlayerAction action);
+    public abstract bool IsMadeOf(PlayerAction action);
+
+    /// <summary>Counts one of its actions</summary>
+    public abstract void Count(PlayerAction action);
 
     public bool IsReached()
     {
@@ -89,12 +91,14 @@ public class SimpleAchive : Achieve
         mAction = action;
     }
 
-    public override bool Count(PlayerAction action)
+    public override bool IsMadeOf(PlayerAction action)
     {
-        if (action != mAction)
-            return false;
+        return action == mAction;
+    }
+
+    public override void Count(PlayerAction action)
+    {
         currCount++;
-        return true;
     }
 }
 
@@ -114,14 +118,16 @@ public class ComplexAchive : Achieve
         mNecessCounts = necessCounts;
     }
 
-    public override bool Count(PlayerAction action)
+    public override bool IsMadeOf(PlayerAction action)
     {
-        if (!mCurrCounts.ContainsKey(action))
-            return false;
+        return mCurrCounts.ContainsKey(action);
+    }
+
+    public override void Count(PlayerAction action)
+    {
         mCurrCounts[action]++;
         if (mNecessCounts.All(x => mCurrCounts[x.Key] == x.Value))
             currCount++;
-        return true;
     }
 
     // the steps done stay, the actions are counted anew

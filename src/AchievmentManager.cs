@@ -36,18 +36,19 @@ public class AchievmentManager
 
     public void ReceiveMsg(PlayerAction action)
     {
-        long now = ConnectionManager.GetTime();
-        foreach (var achieve in GetIncompletedAchievs())
+        foreach (var achieve in GetIncompletedAchievs().Where(x => x.IsMadeOf(action)))
         {
-            // a timed one whose time is out counts this action anew (time 0 starts over at the check)
-            if (achieve.time > 0 && achieve.IsTimeOut(now))
-                achieve.StartOver();
-            if (achieve.Count(action))
+            if (achieve.delay == AchieveTimeDelay.TIME)
             {
+                long now = ConnectionManager.GetTime();
+                // one whose time is out counts this action anew (time 0: it starts over at the check)
+                if (achieve.time > 0 && achieve.IsTimeOut(now))
+                    achieve.StartOver();
                 if (achieve.startTime == 0)
                     achieve.startTime = now;
-                Save(achieve);
             }
+            achieve.Count(action);
+            Save(achieve);
         }
     }
 

@@ -15,8 +15,8 @@ public class AchieveTests
     public void ASimpleOneCountsItsActionAComplexOneAnExactMatchAndATimedOneStartsOverWhenItsTimeIsOut()
     {
         var simple = new SimpleAchive(11, AchieveTimeDelay.TIME, 43200, PlayerAction.CATCH_CAT, 2, new AchieveReward(), false);
-        Assert.False(simple.Count(PlayerAction.SPEND_BALL));
-        Assert.True(simple.Count(PlayerAction.CATCH_CAT));
+        Assert.False(simple.IsMadeOf(PlayerAction.SPEND_BALL));
+        simple.Count(PlayerAction.CATCH_CAT);
         simple.startTime = 1000;
         Assert.Equal(0.5f, simple.GetProgress());
         Assert.False(simple.IsTimeOut(1000 + 43199));
@@ -36,7 +36,7 @@ public class AchieveTests
         Assert.False(complex.IsReached());
         complex.StartOver();
         complex.Count(PlayerAction.CATCH_ATTEMPT);
-        Assert.False(complex.Count(PlayerAction.SPEND_BALL));
+        Assert.False(complex.IsMadeOf(PlayerAction.SPEND_BALL));
         complex.Count(PlayerAction.CATCH_CAT);
         Assert.True(complex.IsReached());
 
