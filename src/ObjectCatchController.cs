@@ -15,7 +15,7 @@ public class ObjectCatchController : MonoBehaviour
     public Action OnObjectCatched;
     public Action OnObjectEscaped;
 
-    [SerializeField] private Transform cat;
+    [SerializeField] private Transform gameCat;
     [SerializeField] private GameObject highlight;
     [SerializeField] private Image timeBar;
     // how far the cat runs to either side of its place
@@ -42,7 +42,7 @@ public class ObjectCatchController : MonoBehaviour
         {
             Destroy(gameObject);
         }
-        catPlace = cat.localPosition;
+        catPlace = gameCat.localPosition;
     }
 
     public static ObjectCatchController GetInstance()
@@ -55,14 +55,14 @@ public class ObjectCatchController : MonoBehaviour
         if (!isRunning)
             return;
 
-        Vector3 pos = cat.localPosition;
+        Vector3 pos = gameCat.localPosition;
         pos.x += direction * info.agility * Time.deltaTime;
         if (Mathf.Abs(pos.x - catPlace.x) >= runBounds)
         {
             pos.x = Mathf.Clamp(pos.x, catPlace.x - runBounds, catPlace.x + runBounds);
             direction = -direction;
         }
-        cat.localPosition = pos;
+        gameCat.localPosition = pos;
 
         if (isTracking)
         {
@@ -84,14 +84,14 @@ public class ObjectCatchController : MonoBehaviour
     private void TrackBall()
     {
         Vector3 ballPos = ball.position;
-        float depth = cat.position.z;
+        float depth = gameCat.position.z;
         if (lastBallPos.z < depth && ballPos.z >= depth)
         {
             isTracking = false;
             Vector3 meet = Vector3.Lerp(lastBallPos, ballPos, (depth - lastBallPos.z) / (ballPos.z - lastBallPos.z));
             BallInfo ballInfo = StaticData.BallParams[StaticData.gameInfo.currentBall];
             float catchRadius = StaticData.tutorial ? StaticData.tutorialBallRad : ballInfo.catchRadius;
-            if (Vector3.Distance(meet, cat.position) <= info.catchCircle + catchRadius)
+            if (Vector3.Distance(meet, gameCat.position) <= info.catchCircle + catchRadius)
             {
                 Catch();
             }
@@ -106,7 +106,7 @@ public class ObjectCatchController : MonoBehaviour
     private void Catch()
     {
         isActive = isRunning = false;
-        cat.gameObject.SetActive(false);
+        gameCat.gameObject.SetActive(false);
         if (OnObjectCatched != null)
         {
             OnObjectCatched();
@@ -124,7 +124,7 @@ public class ObjectCatchController : MonoBehaviour
             return;
 
         isActive = isRunning = isTracking = false;
-        cat.gameObject.SetActive(false);
+        gameCat.gameObject.SetActive(false);
         if (OnObjectEscaped != null)
         {
             OnObjectEscaped();
@@ -149,9 +149,9 @@ public class ObjectCatchController : MonoBehaviour
         info = StaticData.CatParams.First(x => x.id == StaticData.gameInfo.currentCatId);
         timeLeft = info.catchTime;
         timeBar.fillAmount = 1f;
-        cat.localPosition = catPlace;
+        gameCat.localPosition = catPlace;
         direction = 1f;
-        cat.gameObject.SetActive(true);
+        gameCat.gameObject.SetActive(true);
         highlight.SetActive(false);
         isTracking = false;
         isActive = isRunning = true;

@@ -14,29 +14,12 @@ public class MenuInProcessTests
     [Fact]
     public void EveryThirdPlayShowsAnInterstitialPaidNoAdsStopsTheBannersAndAFailedVideoShowsTheNoAdWindow()
     {
-        var console = Console.Out;
-        var output = new StringWriter();
-        Func<string, string> run = command =>
-        {
-            int from = output.GetStringBuilder().Length;
-            // back from the map, as its menu button does
-            if (command == "menu")
-            {
-                SceneManager.LoadScene("Menu");
-                command = "wait 1";
-            }
-            Host.Execute(command);
-            return output.ToString().Substring(from);
-        };
         string data = GameProcess.NewFolder();
-        Console.SetOut(output);
+        var game = new InProcessGame(data);
+        // "menu": back from the map, as its menu button does
+        Func<string, string> run = command => command == "menu" ? game.Run("wait 1", () => SceneManager.LoadScene("Menu")) : game.Run(command);
         try
         {
-            Environment.SetEnvironmentVariable("CATSGO_DATA", data);
-            Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
-            ConnectionManager.timeServerUrl = GameProcess.TimeServerUrl;
-            Parse.ParseClient.storePath = data + "-cloud.json";
-            Host.Boot(new string[0]);
             run("wait 10");
             for (int play = 1; play <= 3; play++)
             {
@@ -71,7 +54,7 @@ public class MenuInProcessTests
         {
             Billing.Store.answerPaid = false;
             Advertisement.videosAvailable = true;
-            Console.SetOut(console);
+            game.Dispose();
         }
     }
 }

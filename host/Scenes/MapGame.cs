@@ -27,7 +27,7 @@ public static partial class Scenes
         hand.transform.localPosition = new Vector3(0f, -7f, 0f);
         var pull = new[] { Ball("woolBall", hand, BallType.WOOL), Ball("silverBall", hand, BallType.SILVER), Ball("goldBall", hand, BallType.GOLD) };
 
-        var cat = Build.Obj("cat", world.transform);
+        var cat = Build.Obj("gameCat", world.transform);
         cat.transform.localPosition = new Vector3(0f, 3f, 10f);
         cat.AddComponent<SphereCollider>();
         var highlight = Build.Obj("highlight", cat.transform, false);
@@ -41,7 +41,7 @@ public static partial class Scenes
         var animObject = Build.Obj("animObject", uiPanel.transform).AddComponent<RectTransform>();
 
         var catchController = Build.Add<ObjectCatchController>(Build.Obj("ObjectCatchController", root),
-            "cat", cat.transform, "highlight", highlight, "timeBar", timeBar, "runBounds", 4f);
+            "gameCat", cat.transform, "highlight", highlight, "timeBar", timeBar, "runBounds", 4f);
         var throwController = Build.Add<ThrowController>(Build.Obj("ThrowController", root),
             "ball", pull[0], "defaultBall", pull[0], "minDistance", 50f,
             "lowBounds", new Vector3(-6f, -3f, -1f), "highBounds", new Vector3(6f, 17f, 17f));
