@@ -18,8 +18,7 @@ public static partial class Scenes
     {
         var world = Build.Obj("gameWorld", root, false);
         var cameraObject = Build.Obj("gameCamera", world.transform);
-        gameCamera = cameraObject.AddComponent<Camera>();
-        gameCamera.orthographicSize = 10f;
+        gameCamera = Build.Add<Camera>(cameraObject, "orthographicSize", 10f);
         var vrController = cameraObject.AddComponent<VRController>();
         var imageCamera = Build.Add<CameraPlane>(Build.Obj("imageCamera", world.transform));
 
@@ -36,8 +35,7 @@ public static partial class Scenes
         var uiPanel = Build.Obj("uiPanel", ui.transform);
         var gameInfo = Build.Obj("gameInfo", uiPanel.transform);
         var ballsCountText = Build.Text("ballsCountText", gameInfo.transform);
-        var timeBar = Build.Obj("timeBar", gameInfo.transform).AddComponent<Image>();
-        timeBar.type = Image.Type.Filled;
+        var timeBar = Build.Add<Image>(Build.Obj("timeBar", gameInfo.transform), "type", Image.Type.Filled);
         var animObject = Build.Obj("animObject", uiPanel.transform).AddComponent<RectTransform>();
 
         var catchController = Build.Add<ObjectCatchController>(Build.Obj("ObjectCatchController", root),
