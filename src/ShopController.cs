@@ -41,5 +41,12 @@ public class ShopController
         var action = StaticData.PurchaseItemInfo[productId] as ActionPurchaseInfo;
         if (action != null)
             action.action();
+        var balls = StaticData.PurchaseItemInfo[productId] as BallPurchaseInfo;
+        if (balls != null)
+        {
+            int count = Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[balls.ballType]));
+            Player.Instance.GetInfo().playerBalls[balls.ballType] = Base64Xor.Encode((count + balls.count).ToString());
+            StaticData.SaveData();
+        }
     }
 }

@@ -167,12 +167,12 @@ public class GameTests
     }
 }
 
-/// <summary>The catch game run inside the test, for what no map offers: a unique cat, which is never available.</summary>
+/// <summary>The catch game run inside the test, for what no map offers: a paid purchase, a unique cat (never available).</summary>
 [Collection("in-process game")]
 public class GameInProcessTests
 {
     [Fact]
-    public void ACaughtUniqueCatBecomesUnavailable()
+    public void PaidBallsResumeTheGameAndACaughtUniqueCatBecomesUnavailable()
     {
         using (var game = new InProcessGame(MapPlay.Saved()))
         {
@@ -182,7 +182,8 @@ public class GameInProcessTests
             StaticData.tutorial = false;
             Player.Instance.GetInfo().name = "Tom";
             Player.Instance.GetInfo().sex = PlayerSex.MALE;
-            Player.Instance.GetInfo().playerBalls[BallType.WOOL] = Base64Xor.Encode("30");
+            foreach (var kind in new[] { BallType.WOOL, BallType.SILVER, BallType.GOLD })
+                Player.Instance.GetInfo().playerBalls[kind] = Base64Xor.Encode("0");
             for (int i = 0; i < StaticData.CatParams.Count; i++)
             {
                 var cat = StaticData.CatParams[i];
@@ -197,6 +198,10 @@ public class GameInProcessTests
                 game.Run("down " + tap);
                 game.Run("up " + tap);
                 Assert.Equal(61, StaticData.gameInfo.currentCatId);
+                // no balls: a paid purchase at the add-ball button gives balls and the game goes on
+                Assert.Contains("- OnAddBallButtonClick", game.Run("click OnAddBallButtonClick", () => Billing.Store.answerPaid = true));
+                Assert.Equal("5", Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[BallType.GOLD]));
+                Player.Instance.GetInfo().playerBalls[BallType.WOOL] = Base64Xor.Encode("30");
                 game.Run("down " + at("woolBall"));
                 Assert.Contains("+ winLoseText: \"CAT CATCHED\"", game.Run("up " + at("gameCat")));
                 Assert.False(StaticData.CatParams.First(x => x.id == 61).available);
@@ -204,6 +209,7 @@ public class GameInProcessTests
             }
             finally
             {
+                Billing.Store.answerPaid = false;
                 StaticData.CheckOutCatInfo();
             }
         }
