@@ -56,10 +56,16 @@ public static class MapPlay
         return game.Send("screen").Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith(name + " ") || l.StartsWith(name + ":"));
     }
 
+    /// <summary>Taps the item NAME farthest from the others, so that the tap hits it alone.</summary>
     public static string Tap(GameProcess game, string name)
     {
-        var (x, y) = game.PositionOf(name);
-        return game.Run("down " + x + " " + y, "up " + x + " " + y);
+        var shown = game.Send("screen").Split('\n').Select(l => l.Trim()).Where(l => l.Contains(" @ "))
+            .Select(l => (name: l.Substring(0, l.IndexOf(' ')), at: l.Substring(l.LastIndexOf(" @ ") + 3).Split(' ').Select(float.Parse).ToArray()))
+            .ToList();
+        var item = shown.Where(a => a.name == name).OrderByDescending(a => shown.Where(b => b.at != a.at)
+            .Select(b => Math.Abs(a.at[0] - b.at[0]) + Math.Abs(a.at[1] - b.at[1])).DefaultIfEmpty(1000).Min()).First();
+        string at = item.at[0] + " " + item.at[1];
+        return game.Run("down " + at, "up " + at);
     }
 
     public static string Pref(GameProcess game, string key)

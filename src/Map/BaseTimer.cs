@@ -49,10 +49,10 @@ namespace Map
             mInfo.currTimerTick--;
             mInfo.lastTimeChecked++;
             UpdateText();
-            if (OnTick != null)
-                OnTick();
             if (mInfo.currTimerTick <= 0)
                 End(mInfo);
+            else if (OnTick != null)
+                OnTick();
         }
 
         private void Run(TimerInfo info)

@@ -53,7 +53,6 @@ namespace Map
                 Player.Instance.GetInfo().lureCount = Base64Xor.Encode((count - 1).ToString());
             }
             PutLure(pos == Vector3.zero ? World.GetInstance().GetPlayer().GetTransform().position : pos);
-            StaticData.luredCatsCount = 0;
             mTimer.Run(StaticData.gameInfo.lureTimerInfo, lureTime);
             LureCat();
             MapViewController.GetInstance().UpdatePlayerInfo();
@@ -80,7 +79,6 @@ namespace Map
         private void LureCat()
         {
             ObjectGenerator.GetInstance().GenerateCatNear(mLureTile, mLure.position, catRadius);
-            StaticData.luredCatsCount++;
         }
 
         private void RemoveLure()
