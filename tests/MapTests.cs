@@ -140,7 +140,7 @@ public class MapTests
             Assert.Equal(19, MapPlay.All(game, "money").Count);
             string tapped = MapPlay.Tap(game, "cat");
             Assert.Contains("- playerMoneyText", tapped);
-            Assert.Empty(MapPlay.All(game, "cat"));
+            Assert.Empty(MapPlay.All(game, "money"));
             Assert.Empty(MapPlay.All(game, "ball"));
             game.Send("quit");
             Assert.Equal("31", MapPlay.Pref(game, "wool_balls"));
