@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 public class AchieveTests
@@ -45,5 +46,60 @@ public class AchieveTests
         saved.Read(complex.Write());
         Assert.Equal(complex.Write(), saved.Write());
         Assert.Equal("0;1;0;1;1", saved.Write());
+    }
+
+    /// <summary>A catch game won with the golden ball, which does not miss.</summary>
+    internal static string CatchWithGold(GameProcess game)
+    {
+        MapPlay.Tap(game, "cat");
+        game.Run("wait 1", "click SelectNext", "click SelectNext");
+        var (x, y) = game.PositionOf("goldBall");
+        var (catX, catY) = game.PositionOf("gameCat");
+        return game.Run("down " + x + " " + y, "up " + catX + " " + catY, "wait 3");
+    }
+
+    [Fact]
+    public void SpendingAndCatchingCountAndACompletedAchievementPaysShowsItsWindowOnceAndIsSavedDone()
+    {
+        long now = MapPlay.Now();
+        using (var game = MapPlay.Enter(MapPlay.Saved(("level", 5), ("gold_balls", 2), ("quest_time", now.ToString()), ("daily_quest", "1;0;" + now))))
+        {
+            string first = CatchWithGold(game);
+            Assert.Contains("+ nameText: \"THE FIRST GOLD!\"", first);
+            Assert.Contains("+ rewardCountText: \"50\"", first);
+            game.Run("click completeAchieveDialogOk", "click OnBackToMapButtonClick", "wait 1", "down 240 800", "wait 6", "up 240 800", "wait 1");
+            string second = CatchWithGold(game);
+            Assert.Contains("+ nameText: \"KITTY!\"", second);
+            Assert.DoesNotContain("FIRST GOLD", second);
+            game.Send("quit");
+            Assert.Equal("85", MapPlay.Pref(game, "wool_balls"));
+            Assert.StartsWith("1;1;", MapPlay.Pref(game, "achieve_1"));
+            Assert.StartsWith("0;2;", MapPlay.Pref(game, "achieve_3"));
+            Assert.StartsWith("1;2;", MapPlay.Pref(game, "daily_quest"));
+        }
+    }
+
+    [Fact]
+    public void ATimedAchievementStartsOverWhenItsTimeIsOutElseCompletesAndACatchCountsForTheCatQuest()
+    {
+        long now = MapPlay.Now();
+        var saved = Enumerable.Range(1, 10).Select(id => ("achieve_" + id, (object)(id < 9 ? "1;1;0" : "1;1;0;1;1")))
+            .Concat(new (string, object)[] { ("level", 5), ("gold_balls", 1), ("quest_time", now.ToString()), ("daily_quest", "4;9;" + now) });
+        using (var game = MapPlay.Enter(MapPlay.Saved(saved.Append(("achieve_11", "0;49;" + (now - 43200 - 60))).ToArray())))
+        {
+            Assert.DoesNotContain("completeAchieveDialog", CatchWithGold(game));
+            string map = game.Run("click OnBackToMapButtonClick", "wait 1");
+            Assert.Contains("+ nameText: \"CATCH CATS\"", map);
+            Assert.Contains("+ completeQuestDialogOk", map);
+            game.Send("quit");
+            Assert.StartsWith("0;1;", MapPlay.Pref(game, "achieve_11"));
+            Assert.Equal("3", MapPlay.Pref(game, "silver_balls"));
+        }
+        using (var game = MapPlay.Enter(MapPlay.Saved(saved.Append(("achieve_11", "0;49;" + (now - 3600))).ToArray())))
+        {
+            Assert.Contains("+ nameText: \"INCREDIBLE\"", CatchWithGold(game));
+            game.Send("quit");
+            Assert.Equal("5", MapPlay.Pref(game, "gold_balls"));
+        }
     }
 }

@@ -31,8 +31,12 @@ public class QuestTests
     [Fact]
     public void AQuestOpensFromLevelThreeADayAfterTheLastAndOneNotDoneInItsDayEnds()
     {
-        using (var game = MapPlay.Enter(MapPlay.Saved(("level", 2))))
+        using (var game = MapPlay.Enter(MapPlay.Saved(("level", 2), ("xp", 64), ("gold_balls", 1))))
+        {
             Assert.DoesNotContain("getNewQuestWindow", game.Output);
+            // the catch brings level 3
+            Assert.Contains("+ getNewQuestWindowText: \"NEW DAILY QUEST\"", AchieveTests.CatchWithGold(game));
+        }
         using (var game = MapPlay.Enter(Level3(null, MapPlay.Now() - 23 * 3600)))
             Assert.DoesNotContain("getNewQuestWindow", game.Output);
         long dayAgo = MapPlay.Now() - 24 * 3600 - 60;
