@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Клубок в руке игрока (у родителя в нуле): брошенный летит по прямой со скоростью броска,
-/// возвращённый в руку сообщает, что готов к новому броску
+/// возвращённый в руку (и снова видимый) сообщает, что готов к новому броску
 /// </summary>
 public class AnimatedBall : MonoBehaviour
 {
@@ -36,6 +36,7 @@ public class AnimatedBall : MonoBehaviour
     {
         state = BallStates.DEFAULT;
         transform.localPosition = Vector3.zero;
+        gameObject.SetActive(true);
         if (OnReady != null)
         {
             OnReady();
