@@ -193,7 +193,8 @@ public class MapTests
         {
             Assert.Equal(new[] { 1, 1, 8 }, new[] { "cat", "ball", "money" }.Select(name => MapPlay.All(game, name).Count));
             int sum = 0;
-            for (int i = 0; i < 8; i++)
+            // the six coins farthest from the other items: a tap on the last ones could hit a cat beside them
+            for (int i = 0; i < 6; i++)
             {
                 string note = MapPlay.Tap(game, "money").Split('\n').First(l => l.StartsWith("+ notifyText"));
                 game.Send("wait 1");
@@ -201,7 +202,7 @@ public class MapTests
                 Assert.InRange(coins, 1, 4);
                 sum += coins;
             }
-            Assert.InRange(sum, 9, 32);
+            Assert.InRange(sum, 7, 24);
             game.Send("quit");
             Assert.Equal(sum.ToString(), MapPlay.Pref(game, "money"));
         }
