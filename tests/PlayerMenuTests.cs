@@ -44,6 +44,8 @@ public class PlayerMenuTests
     [Fact]
     public void TheFreeCoinsButtonCountsDownAndComesOn()
     {
+        using (var game = InPlayerMenu())
+            Assert.Contains("freeMoneyButton [button]\n    freeCoinsText: \"GET FREE COINS!\"", game.Send("screen"));
         using (var game = InPlayerMenu(("free_money_tick", 25)))
         {
             game.Send("wait 1");

@@ -63,13 +63,15 @@ public static partial class Scenes
 }
 
 /// <summary>
-/// What the player menu's collection does with its elements: each set up for the player's cats and shown;
-/// a click on a caught cat selects it, and the callback says which.
+/// What the player menu does as it opens: it tells FreeCoinsController that its free-coins button is shown,
+/// and sets up its collection's elements for the player's cats; a click on a caught cat selects it, and the
+/// callback says which.
 /// </summary>
 public class CatCollection : MonoBehaviour
 {
     void Start()
     {
+        Menu.FreeCoinsController.GetInstance().State = GameState.PLAYER_MENU;
         foreach (Transform child in transform)
         {
             var element = child.GetComponent<CatCollectionElement>();
