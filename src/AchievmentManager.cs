@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -62,8 +61,7 @@ public class AchievmentManager
         if (completed != null)
         {
             completed.isCompleted = true;
-            var balls = Player.Instance.GetInfo().playerBalls;
-            balls[completed.reward.typeOfBall] = Base64Xor.Encode((Convert.ToInt32(Base64Xor.Decode(balls[completed.reward.typeOfBall])) + completed.reward.ballsCount).ToString());
+            Player.Instance.GetInfo().AddBalls(completed.reward.typeOfBall, completed.reward.ballsCount);
             Save(completed);
             StaticData.SaveData();
             GeneralUIController.GetInstance().ShowAchieveCompleteWindow(completed);

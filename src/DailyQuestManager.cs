@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 
@@ -80,8 +79,7 @@ public class DailyQuestManager
         var quest = mQuest;
         if (quest.IsCompleted())
         {
-            var balls = Player.Instance.GetInfo().playerBalls;
-            balls[quest.info.reward.rewardType] = Base64Xor.Encode((Convert.ToInt32(Base64Xor.Decode(balls[quest.info.reward.rewardType])) + quest.info.reward.rewardCount).ToString());
+            Player.Instance.GetInfo().AddBalls(quest.info.reward.rewardType, quest.info.reward.rewardCount);
             mQuest = null;
             Save();
             StaticData.SaveData();

@@ -39,4 +39,10 @@ public class PlayerInfo
     public int totalCatsCount;
     public List<CatInfo> pvpTeam = new List<CatInfo>();
     public string tokenId = string.Empty;
+
+    /// <summary>Дает клубки вида type (награда, покупка)</summary>
+    public void AddBalls(BallType type, int count)
+    {
+        playerBalls[type] = Base64Xor.Encode((System.Convert.ToInt32(Base64Xor.Decode(playerBalls[type])) + count).ToString());
+    }
 }

@@ -44,8 +44,7 @@ public class ShopController
         var balls = StaticData.PurchaseItemInfo[productId] as BallPurchaseInfo;
         if (balls != null)
         {
-            int count = Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[balls.ballType]));
-            Player.Instance.GetInfo().playerBalls[balls.ballType] = Base64Xor.Encode((count + balls.count).ToString());
+            Player.Instance.GetInfo().AddBalls(balls.ballType, balls.count);
             StaticData.SaveData();
         }
     }
