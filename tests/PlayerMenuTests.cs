@@ -42,16 +42,50 @@ public class PlayerMenuTests
     }
 
     [Fact]
-    public void TheFreeCoinsButtonCountsDownAndComesOn()
+    public void OpeningTellsTheAnalyticsAndShowsTheFreeCoinsAvailable()
+    {
+        using (var game = MapPlay.Enter(MapPlay.Saved()))
+        {
+            string opened = game.Send("click PlayerMenuButtonClick");
+            Assert.Contains("[analytics] game_action player_menu=True", opened);
+            Assert.Contains("+ OnWatchVideoButtonClick [button]\n+ freeCoinsText: \"GET FREE COINS!\"", opened);
+        }
+    }
+
+    [Fact]
+    public void AClickOnTheFreeCoinsButtonPaysAfterTheVideoAndRestartsTheWait()
     {
         using (var game = InPlayerMenu())
-            Assert.Contains("freeMoneyButton [button]\n    freeCoinsText: \"GET FREE COINS!\"", game.Send("screen"));
+        {
+            string paid = game.Send("click OnWatchVideoButtonClick");
+            Assert.Contains("[ads] rewardedVideo shown", paid);
+            Assert.Contains("OnWatchVideoButtonClick [button off]\n    freeCoinsText: \"AVAILABLE THROUGH  5:00\"", game.Send("screen"));
+            game.Send("quit");
+            Assert.Equal("55", MapPlay.Pref(game, "money"));
+        }
+    }
+
+    [Fact]
+    public void TheFreeCoinsButtonCountsDownAndComesOn()
+    {
         using (var game = InPlayerMenu(("free_money_tick", 25)))
         {
             game.Send("wait 1");
-            Assert.Matches("freeMoneyButton \\[button off\\]\n +freeCoinsText: \"AVAILABLE THROUGH  0:[12][0-9]\"", game.Send("screen"));
+            Assert.Matches("OnWatchVideoButtonClick \\[button off\\]\n +freeCoinsText: \"AVAILABLE THROUGH  0:[12][0-9]\"", game.Send("screen"));
             game.Send("wait 25");
-            Assert.Contains("freeMoneyButton [button]\n    freeCoinsText: \"GET FREE COINS!\"", game.Send("screen"));
+            Assert.Contains("OnWatchVideoButtonClick [button]\n    freeCoinsText: \"GET FREE COINS!\"", game.Send("screen"));
+        }
+    }
+
+    [Fact]
+    public void PvPOpensTheBattleWithTheCaughtCatsStrengthAndAClickSelectsOne()
+    {
+        using (var game = MapPlay.Enter(MapPlay.Saved(("player_cats", "1:1500;3:2"))))
+        {
+            string battle = game.Send("click OnPvPButtonClick");
+            Assert.Contains("+ catCollectionElement1 [button]\n+ catName: \"SNOW CAT\"\n+ catsCount: \"32\"", battle);
+            Assert.Contains("+ catCollectionElement3 [button]\n+ catName: \"YELLOW CAT\"\n+ catsCount: \"24\"", battle);
+            Assert.Contains("selected cat 3", game.Send("click catCollectionElement3"));
         }
     }
 }

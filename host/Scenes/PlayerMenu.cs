@@ -5,11 +5,13 @@ using UnityEngine.UI;
 public static partial class Scenes
 {
     /// <summary>
-    /// The first commit's player-menu parts: the achievement panel with its detail window, the cat
-    /// collection and the free-coins button (the player menu's own controller is not part of this project).
+    /// The player menu: the achievement panel with its detail window, the cat collection and the free-coins button.
     /// </summary>
     private static void PlayerMenu()
     {
+        Build.Add<GameAnalyticsManager>(Build.Obj("GameAnalyticsManager"));
+        var controller = Build.Add<PlayerMenuController>(Build.Obj("PlayerMenuController"));
+
         var detailObject = Build.Obj("achieveDetailWindow", null, false);
         var detailDialog = detailObject.AddComponent<Dialog>();
         var detail = Build.Add<AchieveDetailWindow>(detailObject,
@@ -33,6 +35,24 @@ public static partial class Scenes
         }).ToArray();
         Build.Add<AchivePanel>(panel, "playerAchievs", elements);
 
+        Collection(CollectionType.MY_CATS);
+
+        var freeCoins = Build.Obj("FreeCoinsPlayerUI");
+        var freeMoneyButton = Build.Button("OnWatchVideoButtonClick", freeCoins.transform, controller.OnWatchVideoButtonClick);
+        freeMoneyButton.gameObject.AddComponent<Image>();
+        Build.Add<FreeCoinsPlayerUI>(freeCoins, "freeMoneyButton", freeMoneyButton.gameObject.AddComponent<FreeMoneyButton>(),
+            "freeCoinsText", Build.Text("freeCoinsText", freeMoneyButton.transform));
+    }
+
+    /// <summary>The battle: the player's cats to choose from, with their strength.</summary>
+    private static void BattleScene()
+    {
+        Collection(CollectionType.BATTLE);
+    }
+
+    /// <summary>An element for each cat, shown by CatCollection as TYPE asks.</summary>
+    private static void Collection(CollectionType type)
+    {
         var collection = Build.Obj("catCollection");
         foreach (var cat in StaticData.CatParams)
         {
@@ -43,13 +63,7 @@ public static partial class Scenes
             catName.gameObject.AddComponent<ColoredSwitchText>();
             Build.Add<CatCollectionElement>(element, "catID", cat.id, "catName", catName, "catsCount", Build.Text("catsCount", element.transform));
         }
-        collection.AddComponent<CatCollection>();
-
-        var freeCoins = Build.Obj("FreeCoinsPlayerUI");
-        var freeMoneyButton = Build.Button("freeMoneyButton", freeCoins.transform, null);
-        freeMoneyButton.gameObject.AddComponent<Image>();
-        Build.Add<FreeCoinsPlayerUI>(freeCoins, "freeMoneyButton", freeMoneyButton.gameObject.AddComponent<FreeMoneyButton>(),
-            "freeCoinsText", Build.Text("freeCoinsText", freeMoneyButton.transform));
+        Build.Add<CatCollection>(collection, "collectionType", type);
     }
 
     /// <summary>A progress bar: an image filled from 0 to 1.</summary>
@@ -59,24 +73,5 @@ public static partial class Scenes
         var fill = go.AddComponent<Image>();
         fill.type = Image.Type.Filled;
         return Build.Add<ImageSlider>(go, "fillImage", fill);
-    }
-}
-
-/// <summary>
-/// What the player menu does as it opens: it tells FreeCoinsController that its free-coins button is shown,
-/// and sets up its collection's elements for the player's cats; a click on a caught cat selects it, and the
-/// callback says which.
-/// </summary>
-public class CatCollection : MonoBehaviour
-{
-    void Start()
-    {
-        Menu.FreeCoinsController.GetInstance().State = GameState.PLAYER_MENU;
-        foreach (Transform child in transform)
-        {
-            var element = child.GetComponent<CatCollectionElement>();
-            element.Init(element.catID, () => Debug.Log("selected cat " + StaticData.gameInfo.currentSelectedCatId), CollectionType.MY_CATS);
-            element.Show();
-        }
     }
 }

@@ -11,8 +11,7 @@ public static partial class Scenes
         Engine.RegisterScene("Menu", Menu);
         Engine.RegisterScene("Map", Map);
         Engine.RegisterScene("PlayerMenu", PlayerMenu);
-        // the battle's scripts are not part of this project: the scene stays empty
-        Engine.RegisterScene("BattleScene", () => { });
+        Engine.RegisterScene("BattleScene", BattleScene);
     }
 
     private static void Loading()
