@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+
+[assembly: DeleteTestData]
 
 /// <summary>
 /// The game started from the host as a player starts it, driven through standard input.
@@ -30,7 +34,7 @@ public sealed class GameProcess : IDisposable
 
     public readonly string DataPath;
 
-    public GameProcess(string dataPath = null, string timeServerUrl = null, string parseStore = null, params string[] args)
+    public GameProcess(string dataPath = null, string timeServerUrl = null, string parseStore = null, string language = "en_US.UTF-8", params string[] args)
     {
         DataPath = dataPath ?? NewFolder();
         var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Host.dll") + "\" " + string.Join(" ", args))
@@ -42,7 +46,7 @@ public sealed class GameProcess : IDisposable
         start.Environment["CATSGO_DATA"] = DataPath;
         start.Environment["TIME_SERVER_URL"] = timeServerUrl ?? TimeServerUrl;
         start.Environment["PARSE_STORE"] = parseStore ?? Path.Combine(DataPath, "..", Path.GetFileName(DataPath) + "-cloud.json");
-        start.Environment["LANG"] = "en_US.UTF-8";
+        start.Environment["LANG"] = language;
         process = Process.Start(start);
         new Thread(() =>
         {
@@ -54,9 +58,12 @@ public sealed class GameProcess : IDisposable
         WaitForPrompt();
     }
 
+    /// <summary>A new data folder's path; the folder and its cloud file are deleted as the test ends.</summary>
     public static string NewFolder()
     {
-        return Path.Combine(Path.GetTempPath(), "catsgo-test-" + Guid.NewGuid().ToString("N"));
+        string path = Path.Combine(Path.GetTempPath(), "catsgo-test-" + Guid.NewGuid().ToString("N"));
+        DeleteTestDataAttribute.made.Value.Add(path);
+        return path;
     }
 
     /// <summary>Everything printed so far.</summary>
@@ -163,5 +170,27 @@ public sealed class GameProcess : IDisposable
             }
         }
         throw new InvalidOperationException("the time server stand-in did not start");
+    }
+}
+
+/// <summary>Deletes the data folders and cloud files that a test made, as it ends.</summary>
+[AttributeUsage(AttributeTargets.Assembly)]
+public sealed class DeleteTestDataAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+{
+    internal static readonly AsyncLocal<List<string>> made = new AsyncLocal<List<string>>();
+
+    public override void Before(MethodInfo methodUnderTest)
+    {
+        made.Value = new List<string>();
+    }
+
+    public override void After(MethodInfo methodUnderTest)
+    {
+        foreach (string path in made.Value)
+        {
+            if (Directory.Exists(path))
+                Directory.Delete(path, true);
+            File.Delete(path + "-cloud.json");
+        }
     }
 }

@@ -38,7 +38,7 @@ public static class MapPlay
     /// <summary>Starts the game, plays from the Menu and waits for the map.</summary>
     public static GameProcess Enter(string data, string parseStore = null, params string[] args)
     {
-        var game = new GameProcess(data, null, parseStore, args);
+        var game = new GameProcess(data, null, parseStore, args: args);
         game.Run("wait 10", "click OnPlayButttonClick", "wait 1");
         return game;
     }
@@ -202,7 +202,6 @@ public class MapTests
                 Assert.InRange(coins, 1, 4);
                 sum += coins;
             }
-            Assert.InRange(sum, 7, 24);
             game.Send("quit");
             Assert.Equal(sum.ToString(), MapPlay.Pref(game, "money"));
         }

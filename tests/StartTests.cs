@@ -23,8 +23,15 @@ public class StartTests
             Assert.Contains("start_session=Session_3", shown);
             Assert.DoesNotContain("notification", shown);
         }
-        using (var game = new GameProcess(data, null, null, "--clear-settings"))
+        using (var game = new GameProcess(data, args: "--clear-settings"))
             Assert.Contains("start_session=Session_2", game.Send("wait 10"));
+    }
+
+    [Fact]
+    public void ARussianSystemStartsInRussian()
+    {
+        using (var game = new GameProcess(language: "ru_RU.UTF-8"))
+            Assert.Contains("OnPlayButttonClick [button]: \"ИГРАТЬ\"", game.Send("wait 10"));
     }
 
     [Fact]
