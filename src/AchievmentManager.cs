@@ -40,8 +40,8 @@ public class AchievmentManager
             if (achieve.delay == AchieveTimeDelay.TIME)
             {
                 long now = ConnectionManager.GetTime();
-                // one whose time is out counts this action anew (time 0: it starts over at the check)
-                if (achieve.time > 0 && achieve.IsTimeOut(now))
+                // one whose time is out before it was reached counts this action anew (time 0: it starts over at the check)
+                if (achieve.time > 0 && !achieve.IsReached() && achieve.IsTimeOut(now))
                     achieve.StartOver();
                 if (achieve.startTime == 0)
                     achieve.startTime = now;

@@ -29,8 +29,8 @@ public class BallSwitchController : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        SetDefault();
         mCurrIndex = defaultIndex;
+        SetDefault();
     }
 
     public static BallSwitchController GetInstance()
@@ -104,10 +104,14 @@ public class BallSwitchController : MonoBehaviour
         if (mCurrIndex == 0)
         {
             leftButton.SetActive(false);
+            if (pull.Length > 1 && Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[pull[mCurrIndex + 1].balltype])) <= 0)
+                rightButton.SetActive(false);
         }
         else if (mCurrIndex == pull.Length - 1)
         {
             rightButton.SetActive(false);
+            if (Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[pull[mCurrIndex - 1].balltype])) <= 0)
+                leftButton.SetActive(false);
         }
         else
         {

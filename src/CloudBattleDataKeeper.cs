@@ -21,7 +21,7 @@ public static class CloudBattleDataKeeper
         record["name"] = info.name;
         record["level"] = info.level;
         record["team"] = info.pvpTeam.Select(x => x.id).ToArray();
-        record.SaveAsync().ContinueWith(t => info.tokenId = record.ObjectId, TaskContinuationOptions.ExecuteSynchronously);
+        record.SaveAsync().ContinueWith(t => info.tokenId = record.ObjectId, TaskContinuationOptions.OnlyOnRanToCompletion | TaskContinuationOptions.ExecuteSynchronously);
     }
 
     public static void CheckAvailableName(string name, Action<Task<int>> callback)

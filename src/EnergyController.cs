@@ -30,7 +30,7 @@ public class EnergyController : MonoBehaviour
     public void Init()
     {
         defaultEnergyValue = defaultValue;
-        if (StaticData.gameInfo.energyValue != 0)
+        if (StaticData.gameInfo.energyValue != 0 || StaticData.gameInfo.lastTimeEnergyChecked != 0)
         {
             CheckIfCollect();
         }
@@ -46,6 +46,7 @@ public class EnergyController : MonoBehaviour
     {
         energyValue = defaultEnergyValue;
         energyBar.SetDefault();
+        StaticData.gameInfo.energyValue = energyValue;
     }
 
     private void CheckIfCollect()

@@ -731,7 +731,7 @@ public static class StaticData
         CatParams.Add(new CatInfo { id = 33, available = true, agility = 1, catchTime = 34.0f, catchCircle = 1.17f, rarity = Rarity.COMMON, levelOpen = 1, xp = 47, stength = 49 });
         CatParams.Add(new CatInfo { id = 34, available = true, agility = 2, catchTime = 34.0f, catchCircle = 1.30f, rarity = Rarity.COMMON, levelOpen = 10, xp = 47, stength = 50 });
         CatParams.Add(new CatInfo { id = 35, available = true, agility = 1, catchTime = 32.0f, catchCircle = 1.17f, rarity = Rarity.COMMON, levelOpen = 1, xp = 44, stength = 45 });
-        CatParams.Add(new CatInfo { id = 36, available = true, agility = 2, catchTime = 32.0f, catchCircle = 1.37f, rarity = Rarity.RARE, levelOpen = 10, xp = 42 });
+        CatParams.Add(new CatInfo { id = 36, available = true, agility = 2, catchTime = 32.0f, catchCircle = 1.37f, rarity = Rarity.RARE, levelOpen = 10, xp = 42, stength = 43 });
         CatParams.Add(new CatInfo { id = 37, available = true, agility = 3, catchTime = 30.0f, catchCircle = 1.30f, rarity = Rarity.RARE, levelOpen = 1, xp = 66, stength = 69 });
         CatParams.Add(new CatInfo { id = 38, available = true, agility = 2, catchTime = 25.0f, catchCircle = 1.17f, rarity = Rarity.RARE, levelOpen = 10, xp = 63, stength = 64 });
         CatParams.Add(new CatInfo { id = 39, available = true, agility = 3, catchTime = 20.0f, catchCircle = 1.30f, rarity = Rarity.RARE, levelOpen = 1, xp = 44, stength = 46 });

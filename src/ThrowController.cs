@@ -146,7 +146,8 @@ public class ThrowController : MonoBehaviour, IPointerDownHandler, IPointerUpHan
 	public void SetBall (AnimatedBall newBall)
 	{
 		ball = newBall;
-		ball.OnReady += () => SetDefaultThrowState();
+		ball.OnReady -= SetDefaultThrowState;
+		ball.OnReady += SetDefaultThrowState;
 		ball.SetDefault();
 		
 		StaticData.gameInfo.currentBall = ball.balltype;

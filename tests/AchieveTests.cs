@@ -101,5 +101,8 @@ public class AchieveTests
             game.Send("quit");
             Assert.Equal("5", MapPlay.Pref(game, "gold_balls"));
         }
+        // reached in time but left for the next check, it is not lost to a catch after its time is out
+        using (var game = MapPlay.Enter(MapPlay.Saved(saved.Append(("achieve_11", "0;50;" + (now - 43200 - 60))).ToArray())))
+            Assert.Contains("+ nameText: \"INCREDIBLE\"", CatchWithGold(game));
     }
 }

@@ -92,7 +92,7 @@ public class GameTests
             Assert.Contains("+ winLoseText: \"CAT CATCHED\"", shown);
             Assert.Matches("catNameText: \"[A-Z]", shown);
             int won = int.Parse(Regex.Match(shown, "xpText: \"\\+(\\d+) POINTS\"").Groups[1].Value);
-            Assert.Equal(((13 + won) % 65).ToString(), MapPlay.Pref(game, "xp"));
+            Assert.Equal((13 + won < 65 ? 13 + won : 13 + won - 65).ToString(), MapPlay.Pref(game, "xp"));
             Assert.Equal("1", MapPlay.Pref(game, "total_cats"));
             Assert.Matches("^\\d+:1$", MapPlay.Pref(game, "player_cats"));
 
@@ -183,7 +183,7 @@ public class GameInProcessTests
             Player.Instance.GetInfo().name = "Tom";
             Player.Instance.GetInfo().sex = PlayerSex.MALE;
             foreach (var kind in new[] { BallType.WOOL, BallType.SILVER, BallType.GOLD })
-                Player.Instance.GetInfo().playerBalls[kind] = Base64Xor.Encode("0");
+                Player.Instance.GetInfo().playerBalls[kind] = Base64Xor.Encode(kind == BallType.SILVER ? "1" : "0");
             for (int i = 0; i < StaticData.CatParams.Count; i++)
             {
                 var cat = StaticData.CatParams[i];
@@ -198,11 +198,19 @@ public class GameInProcessTests
                 game.Run("down " + tap);
                 game.Run("up " + tap);
                 Assert.Equal(61, StaticData.gameInfo.currentCatId);
-                // no balls: a paid purchase at the add-ball button gives balls and the game goes on
+                // the last ball, a silver one, thrown back past the player: no balls, the game pauses
+                game.Run("click SelectNext");
+                string[] silver = at("silverBall").Split(' ');
+                game.Run("down " + silver[0] + " " + silver[1]);
+                game.Run("up " + silver[0] + " " + (int.Parse(silver[1]) - 100));
+                Assert.Contains("+ OnAddBallButtonClick", game.Run("wait 1"));
+                // a paid purchase at the add-ball button gives balls and the game goes on from the first ball
                 Assert.Contains("- OnAddBallButtonClick", game.Run("click OnAddBallButtonClick", () => Billing.Store.answerPaid = true));
                 Assert.Equal("5", Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[BallType.GOLD]));
-                Player.Instance.GetInfo().playerBalls[BallType.WOOL] = Base64Xor.Encode("30");
-                game.Run("down " + at("woolBall"));
+                Assert.Single(ThrowController.GetInstance().GetCurrentBall().OnReady.GetInvocationList());
+                Assert.Contains("+ silverBall", game.Run("click SelectNext"));
+                game.Run("click SelectNext");
+                game.Run("down " + at("goldBall"));
                 Assert.Contains("+ winLoseText: \"CAT CATCHED\"", game.Run("up " + at("gameCat")));
                 Assert.False(StaticData.CatParams.First(x => x.id == 61).available);
                 Assert.Equal(1, Player.Instance.GetInfo().playerCatsList[61]);

@@ -155,7 +155,9 @@ public class MapTests
         {
             game.Run("down 240 800", "wait 6", "up 240 800");
             var there = MapPlay.All(game, "money");
-            Assert.Contains("[scene Menu]", game.Send("click BackButtonClick"));
+            string menu = game.Send("click BackButtonClick");
+            Assert.Contains("[scene Menu]", menu);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(menu, "init wazzaps ads button"));
             Assert.DoesNotContain("loadingDialog", game.Run("click OnPlayButttonClick", "wait 1"));
             Assert.Equal(there, MapPlay.All(game, "money"));
             Assert.Contains("[scene PlayerMenu]", game.Send("click PlayerMenuButtonClick"));
@@ -183,6 +185,14 @@ public class MapTests
         using (var game = MapPlay.Enter(MapPlay.Saved(("energy_count", 50), ("energy_checked_time", at))))
             Assert.Equal("energyBar [fill 60%]", MapPlay.Shown(game, "energyBar"));
         using (var game = MapPlay.Enter(MapPlay.Saved(("energy_count", 95), ("energy_checked_time", at))))
+            Assert.Equal("energyBar [fill 100%]", MapPlay.Shown(game, "energyBar"));
+        // spent to zero, it comes back from zero; a new player's full energy is kept to the next start
+        using (var game = MapPlay.Enter(MapPlay.Saved(("energy_count", 0), ("energy_checked_time", at))))
+            Assert.Equal("energyBar [fill 10%]", MapPlay.Shown(game, "energyBar"));
+        string data = MapPlay.Saved();
+        using (var game = MapPlay.Enter(data))
+            game.Send("quit");
+        using (var game = MapPlay.Enter(data))
             Assert.Equal("energyBar [fill 100%]", MapPlay.Shown(game, "energyBar"));
     }
 

@@ -80,9 +80,10 @@ public class PlayerMenuTests
     [Fact]
     public void PvPOpensTheBattleWithTheCaughtCatsStrengthAndAClickSelectsOne()
     {
-        using (var game = MapPlay.Enter(MapPlay.Saved(("player_cats", "1:1500;3:2"))))
+        using (var game = MapPlay.Enter(MapPlay.Saved(("level", 10), ("player_cats", "1:1500;3:2;36:1"))))
         {
             string battle = game.Send("click OnPvPButtonClick");
+            Assert.Contains("+ catCollectionElement36 [button]\n+ catName: \"SCARCAT\"\n+ catsCount: \"43\"", battle);
             Assert.Contains("+ catCollectionElement1 [button]\n+ catName: \"SNOW CAT\"\n+ catsCount: \"32\"", battle);
             Assert.Contains("+ catCollectionElement3 [button]\n+ catName: \"YELLOW CAT\"\n+ catsCount: \"24\"", battle);
             Assert.Contains("selected cat 3", game.Send("click catCollectionElement3"));

@@ -50,6 +50,13 @@ public class StartTests
             using (var third = new GameProcess(game.DataPath))
                 Assert.Contains("start_session=Session_2", third.Send("wait 10"));
         }
+        // a cloud save that failed at the start (no cloud file can be written) leaves quitting to save
+        string data = MapPlay.Saved();
+        using (var game = new GameProcess(data, parseStore: System.IO.Path.Combine(data, "PlayerPrefs.json", "cloud.json")))
+        {
+            game.Run("wait 10", "quit");
+            Assert.NotNull(MapPlay.Pref(game, "last_time_played"));
+        }
     }
 }
 

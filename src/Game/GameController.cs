@@ -133,6 +133,7 @@ namespace Game
         public void Resume()
         {
             ThrowController.GetInstance().Run();
+            BallSwitchController.GetInstance().Run();
             ObjectCatchController.GetInstance().RunFromPause();
             GameViewController.GetInstance().SetActiveAddBallButton(false);
         }

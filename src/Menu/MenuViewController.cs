@@ -66,6 +66,11 @@ namespace Menu
             CheckSound();
         }
 
+        void OnDestroy()
+        {
+            WazzappsAds.ButtonLoaded -= LoadAdButton;
+        }
+
 		void Start ()
 		{
 			FreeCoinsController.GetInstance().State = GameState.MENU;

@@ -1,6 +1,7 @@
 // Stand-in for the Parse SDK and its cloud: objects are kept in one JSON file, whose path the
 // PARSE_STORE environment variable gives (else a file in the user's local application data), so that
-// two players on this machine (two data folders) share the cloud. Tasks complete at once.
+// two players on this machine (two data folders) share the cloud. Tasks complete at once; a save that
+// can't be written fails its task, as the SDK's does when the cloud can't be reached.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -88,20 +89,26 @@ namespace Parse
 
         public Task SaveAsync()
         {
-            ParseClient.Use(data =>
+            string id = ObjectId ?? Guid.NewGuid().ToString("N").Substring(0, 10);
+            try
             {
-                if (!data.TryGetValue(ClassName, out var objects))
-                    data[ClassName] = objects = new List<Dictionary<string, JsonElement>>();
-                var saved = ObjectId == null ? null : objects.FirstOrDefault(o => o["objectId"].GetString() == ObjectId);
-                if (saved == null)
+                ParseClient.Use(data =>
                 {
-                    ObjectId = ObjectId ?? Guid.NewGuid().ToString("N").Substring(0, 10);
-                    objects.Add(saved = new Dictionary<string, JsonElement> { { "objectId", JsonSerializer.SerializeToElement(ObjectId) } });
-                }
-                foreach (var field in fields)
-                    saved[field.Key] = JsonSerializer.SerializeToElement(field.Value);
-                return 0;
-            }, true);
+                    if (!data.TryGetValue(ClassName, out var objects))
+                        data[ClassName] = objects = new List<Dictionary<string, JsonElement>>();
+                    var saved = objects.FirstOrDefault(o => o["objectId"].GetString() == id);
+                    if (saved == null)
+                        objects.Add(saved = new Dictionary<string, JsonElement> { { "objectId", JsonSerializer.SerializeToElement(id) } });
+                    foreach (var field in fields)
+                        saved[field.Key] = JsonSerializer.SerializeToElement(field.Value);
+                    return 0;
+                }, true);
+            }
+            catch (IOException e)
+            {
+                return Task.FromException(e);
+            }
+            ObjectId = id;
             return Task.CompletedTask;
         }
     }
