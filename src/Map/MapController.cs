@@ -67,6 +67,12 @@ namespace Map
 
         }
 
+        void OnDestroy()
+        {
+            World.GetInstance().OnInited -= LoadMap;
+            player.OnTileChanged -= ChangePlayerPosition;
+        }
+
 
         public static MapController GetInstance()
         {
