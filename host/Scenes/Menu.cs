@@ -57,6 +57,6 @@ public static partial class Scenes
         Build.Add<FreeCoinsMenuUI>(Build.Obj("FreeCoinsMenuUI"), "menuFreeMoneyButton", freeMoneyButton, "menuFreeCoinsText", freeCoinsText);
     }
 
-    /// <summary>The daily quest window's parts (issue: achievements and daily quests).</summary>
+    /// <summary>The daily quest window's parts.</summary>
     static partial void NewQuestWindow(AlertDialog window);
 }
