@@ -115,13 +115,13 @@ public class BallSwitchController : MonoBehaviour
         }
         else
         {
-            int prevIndex = Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[pull[mCurrIndex - 1].balltype]));
-            int nextIndex = Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[pull[mCurrIndex + 1].balltype]));
-            if (prevIndex <= 0)
+            int prevCount = Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[pull[mCurrIndex - 1].balltype]));
+            int nextCount = Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[pull[mCurrIndex + 1].balltype]));
+            if (prevCount <= 0)
             {
                 leftButton.SetActive(false);
             }
-            if (nextIndex <= 0)
+            if (nextCount <= 0)
             {
                 rightButton.SetActive(false);
             }
