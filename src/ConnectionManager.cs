@@ -21,7 +21,7 @@ public class ConnectionManager{
         try
         {
             client = new WebClient();
-            byte[] data = client.DownloadData(timeServerUrl);
+            client.DownloadData(timeServerUrl);
             return true;
         }
         catch (Exception e)
@@ -43,8 +43,7 @@ public class ConnectionManager{
             client = new WebClient();
             byte[] data = client.DownloadData(timeServerUrl);
             string timestamp = Encoding.UTF8.GetString(data);
-            long items = Convert.ToInt64(timestamp);
-            return items;
+            return Convert.ToInt64(timestamp);
         }
         catch (Exception e)
         {
