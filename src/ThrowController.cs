@@ -71,7 +71,7 @@ public class ThrowController : MonoBehaviour, IPointerDownHandler, IPointerUpHan
 					// force of throw depends on the length of swipe
 
 					float dist = Vector2.SqrMagnitude(mEndPoint - mBeginPoint) / Screen.dpi;
-					ball.Throw(CalculateDir() * dist / (3));
+					ball.Throw(CalculateDir() * dist / 3);
 					
 					mBeginPoint = Vector2.zero;
 					

@@ -225,7 +225,7 @@ namespace Game
         {
             if (Player.Instance.GetInfo().level == 1)
             {
-                StaticData.gameInfo.nextLevelXp = Mathf.RoundToInt(65f);
+                StaticData.gameInfo.nextLevelXp = 65;
             }
             if (StaticData.gameInfo.currentXp >= StaticData.gameInfo.nextLevelXp)
             {
