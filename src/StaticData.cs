@@ -504,9 +504,6 @@ public static class StaticData
         player.GetInfo().playerBalls = new Dictionary<BallType, string>();
         player.GetInfo().lureCount = Base64Xor.Encode("0");
         player.GetInfo().energyPotionCount = Base64Xor.Encode("0");
-        player.GetInfo().playerBalls = new Dictionary<BallType, string>();
-        player.GetInfo().lureCount = Base64Xor.Encode("0");
-        player.GetInfo().energyPotionCount = Base64Xor.Encode("0");
 
         gameInfo = new GameInfo();
         gameInfo.currentCatId = 1;
